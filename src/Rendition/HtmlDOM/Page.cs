@@ -1,0 +1,7 @@
+namespace HtmlDOM;
+
+public class Page
+{
+    public Rect Box;
+    public Node Root;
+}
