@@ -33,7 +33,7 @@ public class FontInfo
             if (!_Family.StartsWith(quote))
                 return _Family;
 
-            return _Family.Substring(1, _Family.IndexOf(quote, 1) - 1); ;
+            return _Family.Substring(1, _Family.IndexOf(quote, 1) - 1);
         }
     }
 
