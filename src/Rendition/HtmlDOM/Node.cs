@@ -65,10 +65,10 @@ public class Node
             );
         }
 
-        var local = new Uri(url);
+        var uri = new Uri(url);
 
-        if (local.IsFile)
-            return File.OpenRead(local.LocalPath);
+        if (uri.IsFile)
+            return File.OpenRead(uri.LocalPath);
 
         return HttpClient.GetStreamAsync(url).Result;
     }
